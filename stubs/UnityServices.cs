@@ -71,7 +71,7 @@ namespace Unity.Services.Friends
 
         Relationship Make(string[] lines, RelationshipType type, string id)
         {
-            var presence = lines.Select(line => line.Split(' ', 3)).LastOrDefault(parts => parts.Length == 3 && parts[0] == id) ?? new[] { id, "Unknown", "{}" };
+            var presence = lines.Select(line => line.Split(' ', 3)).LastOrDefault(parts => parts.Length == 3 && parts[0] == id) ?? new[] { id, "Unknown", "null" };
             var member = new Member { Id = id, Presence = new Presence { Availability = Enum.Parse<PresenceAvailabilityOptions>(presence[1]), activity = presence[2] } };
             return new Relationship { Type = type, Member = member };
         }

@@ -34,7 +34,7 @@ public class FriendsUI : MonoBehaviour
             if (friend.Type == RelationshipType.Friend)
             {
                 GameObject friendObj = Instantiate(FriendObjectTemplate, Container.transform);
-                friendObj.GetComponent<FriendUI>().InitializeFriendUI(friend.Member.Presence.Availability, friend.Member.Presence.GetActivity<FriendActivity>().Activity);
+                friendObj.GetComponent<FriendUI>().InitializeFriendUI(friend.Member.Presence.Availability, friend.Member.Presence.GetActivity<FriendActivity>()?.Activity);
 
             }
 
